@@ -55,7 +55,7 @@ namespace WorkflowClosures
 				@this.RegisterActivity(value2);
 				string item = value;
 				BriveRel.ActivityNode activityNode = new BriveRel.ActivityNode(value2);
-				((BriveRel.ControlFlowNode)activityNode).NodeRef = @this.NextRef("act");
+				activityNode.NodeRef = @this.NextRef("act");
 				return new BriveRel.ChoiceCase(item, activityNode);
 			}
 
@@ -69,7 +69,7 @@ namespace WorkflowClosures
 			{
 				@this.RegisterActivity(activityName);
 				BriveRel.ActivityNode activityNode = new BriveRel.ActivityNode(activityName);
-				((BriveRel.ControlFlowNode)activityNode).NodeRef = @this.NextRef("act");
+				activityNode.NodeRef = @this.NextRef("act");
 				return activityNode;
 			}
 
