@@ -50,13 +50,12 @@ namespace WorkflowClosures
 		{
 			public override BriveRel.ChoiceCase Invoke(Tuple<string, string> tupledArg)
 			{
-				string value = tupledArg.Item1;
-				string value2 = tupledArg.Item2;
-				@this.RegisterActivity(value2);
-				string item = value;
-				BriveRel.ActivityNode activityNode = new BriveRel.ActivityNode(value2);
+				string condition = tupledArg.Item1;
+				string activityName = tupledArg.Item2;
+				@this.RegisterActivity(activityName);
+				BriveRel.ActivityNode activityNode = new BriveRel.ActivityNode(activityName);
 				activityNode.NodeRef = @this.NextRef("act");
-				return new BriveRel.ChoiceCase(item, activityNode);
+				return new BriveRel.ChoiceCase(condition, activityNode);
 			}
 
 			public BriveRel.Sdk.FSharp.WorkflowGraphBuilder @this;
